@@ -114,6 +114,7 @@ public partial class T3 : System.Web.UI.Page
         d.GetTable("select filename,showname,relpath from documentaccessory where fatherid='" + safeId.Trim() + "' and edittype=0", ref dt);
         if (dt != null && dt.Rows.Count > 0)
         {
+            Accessories = "";
             for (int j = 0; j < dt.Rows.Count; j++)
             {
                 string downLoad = dt.Rows[j]["relpath"].ToString().Trim() + dt.Rows[j]["filename"].ToString().Trim();
