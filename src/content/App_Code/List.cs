@@ -17,7 +17,8 @@ public class List
         DataTable list = new DataTable();
         DataTable paging = new DataTable();
         DataBase d = new DataBase();
-        d.GetTable("select id,title,field6,pubtime from (select id,title,field6,pubtime,row_number() over (order by pubtime desc,id desc) as rn"
+        d.GetTable("select id,title,field6,pubtime from (select id,title,field6,case when Year(times)>1950 then times else pubtime end as pubtime,"
+            + "row_number() over (order by case when Year(times)>1950 then times else pubtime end desc,id desc) as rn"
             + where + ") t where rn between " + ((page - 1) * PageSize + 1) + " and " + page * PageSize + " order by rn", ref list);
         d.GetTable("select count(*) as recordcount,ceiling(count(*)/" + PageSize + ".0) as pagecount," + page + " as page" + where, ref paging);
         DataSet ds = new DataSet();
