@@ -56,8 +56,7 @@ public partial class T3 : System.Web.UI.Page
             OfficeAddress = dt.Rows[0]["Field5"].ToString().Trim();
             Job = dt.Rows[0]["Field6"].ToString();
             string duty = dt.Rows[0]["Field7"].ToString().Trim();
-            string allDuty = duty;
-            string[] mutilRows = allDuty.Split(';');
+            string[] mutilRows = duty.Split(';');
             foreach (string mutilRow in mutilRows)
             {
                 string[] row = mutilRow.Split('|');
@@ -75,8 +74,7 @@ public partial class T3 : System.Web.UI.Page
 
 
 
-            string keys2 = keys;
-            string[] arr = keys2.Split(',');
+            string[] arr = keys.Split(',');
             keys = "";
             for (int j = 0; j < arr.Length; j++)
             {
