@@ -92,14 +92,7 @@ public partial class T3 : System.Web.UI.Page
                 }
 
             }
-            try
-            {
-                FileNo = dt.Rows[0]["fileNo"].ToString();
-            }
-            catch
-            {
-                FileNo = dt.Rows[0]["fileNo"].ToString();
-            }
+            FileNo = dt.Rows[0]["fileNo"].ToString();
 
             title = dt.Rows[0]["title"].ToString();
             departName = getDepartment(dt.Rows[0]["deptid"].ToString(), dt.Rows[0]["ChanName"].ToString().Trim());
