@@ -56,10 +56,10 @@ public partial class T3 : System.Web.UI.Page
             OfficeAddress = dt.Rows[0]["Field5"].ToString().Trim();
             Job = dt.Rows[0]["Field6"].ToString();
             string duty = dt.Rows[0]["Field7"].ToString().Trim();
-            string[] mutilRows = duty.Split(';');
-            foreach (string mutilRow in mutilRows)
+            string[] dutyRows = duty.Split(';');
+            foreach (string dutyRow in dutyRows)
             {
-                string[] row = mutilRow.Split('|');
+                string[] row = dutyRow.Split('|');
                 if (row.Length == 2)
                 {
                     Name += "<tr>";
