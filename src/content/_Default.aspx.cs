@@ -22,7 +22,7 @@ public partial class _Default : System.Web.UI.Page
         {
             try
             {
-                page=Convert.ToInt32(Request["p"].ToString().Trim());
+                page=Convert.ToInt32(Request["p"].Trim());
             }
             catch
             { }
@@ -42,7 +42,7 @@ public partial class _Default : System.Web.UI.Page
         {
             try
             {
-                dept = Convert.ToInt32(HttpContext.Current.Request["dept"].ToString().Trim());
+                dept = Convert.ToInt32(HttpContext.Current.Request["dept"].Trim());
             }
             catch
             { }
